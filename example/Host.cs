@@ -22,7 +22,8 @@ public static class Host {
 		if (words[0] == "press") Input.down.Add(arg);
 		if (words[0] == "hold" && Input.held.Add(arg)) Input.down.Add(arg);
 		if (words[0] == "release") Input.held.Remove(arg);
-		if (words[0] == "axis") Input.axes[arg.Split(' ')[0]] = float.Parse(arg.Split(' ')[1], CultureInfo.InvariantCulture);
+		var axis = arg.Split(' ');
+		if (words[0] == "axis") Input.axes[axis[0]] = float.Parse(axis[^1], CultureInfo.InvariantCulture);
 		if (words[0] == "touch") Touch(arg);
 		for (int n = words[0] == "wait" ? int.Parse(arg) : 1; n > 0; n--) Application.Frame();
 		return Show();
