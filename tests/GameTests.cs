@@ -5,8 +5,10 @@ using UnityEngine;
 using Xunit;
 
 public class GameTests {
+	readonly string title;
+
 	public GameTests () {
-		Begin(1, 0);
+		title = Begin(1, 0);
 	}
 
 	static string Begin (int opened, int coins) {
@@ -37,7 +39,7 @@ public class GameTests {
 
 	[Fact]
 	public void TitleMenuShowsItsButtonsAndQuitEndsTheGame () {
-		Assert.Contains("3DCG Parking Game\n[Play]\n[Help]\n[初期化]\n[About]\n[Quit]", Host.Start());
+		Assert.Contains("3DCG Parking Game\n[Play]\n[Help]\n[初期化]\n[About]\n[Quit]", title);
 		Step("click Quit");
 		Assert.True(Application.quit);
 		Application.quit = false;
