@@ -25,7 +25,7 @@ public class PfefabSaveScript : MonoBehaviour {
 
 			int opend = mainmenu.opend;
 				SaveOpend = opend;
-			int coins = (int)mainmenu.coins;
+			int coins = mainmenu.coins is int ? (int)mainmenu.coins : 0;
 				savedCoins = coins;	
 				
 

@@ -287,6 +287,10 @@ public class mainmenu : MonoBehaviour {
 
 		int n;
 
+		if (st.Length == 0) {
+			dataWriter.Write(1);
+			dataWriter.Write(0);
+		}
 
 		st.Seek(0, SeekOrigin.Begin);
 		n=dataReader.ReadInt32();

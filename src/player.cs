@@ -150,7 +150,7 @@ public static int StageComplate = 0;
 				Debug.Log("if");
 
 				dataWriter.Write(Application.loadedLevel + 1);} else dataWriter.Write(SaveData is int ? (int)SaveData : Application.loadedLevel);
-				dataWriter.Write(PfefabSaveScript.savedCoins + coins);
+				dataWriter.Write(PfefabSaveScript.savedCoins += coins);
 
 				st.Seek(0, SeekOrigin.Begin);
 				p=dataReader.ReadInt32();

@@ -56,6 +56,11 @@ public class GameTests {
 		Step("click Play");
 		Assert.Contains("Now loading...", Step("click 1"));
 		Assert.Contains("残機: 5\nコイン: 0\nステージ: 1", Step("wait 1"));
+		File.Delete("test-js.dat");
+		Host.Start();
+		Assert.Contains("持っているコイン数: 0", screen = Step("click Play"));
+		Assert.Contains("[1]\n[2] (disabled)", screen);
+		Assert.Equal((1, 0), Saved());
 	}
 
 	[Fact]
@@ -160,7 +165,7 @@ public class GameTests {
 		Step("click Next");
 		Step("wait 1");
 		Assert.Contains("[Next] (disabled)", Clear());
-		Assert.Equal((3, 0), Saved());
+		Assert.Equal((3, 1), Saved());
 	}
 
 	[Fact]
