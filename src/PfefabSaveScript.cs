@@ -23,10 +23,8 @@ public class PfefabSaveScript : MonoBehaviour {
 		if(Application.loadedLevel == 0 ){
 
 
-			int opend = mainmenu.opend;
-				SaveOpend = opend;
-			int coins = mainmenu.coins is int ? (int)mainmenu.coins : 0;
-				savedCoins = coins;	
+			SaveOpend = mainmenu.opend;
+			savedCoins = mainmenu.coins is int ? (int)mainmenu.coins : 0;
 				
 
 		}

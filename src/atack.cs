@@ -28,13 +28,12 @@ public class atack : MonoBehaviour {
 		if (other.gameObject.tag == "goal"){
 
 
-			GameObject hoge = other.gameObject;
 
 
 
 
 
-			if (((mejirushi)hoge.GetComponent(typeof(mejirushi))).mejirushiNo == goal_kausu) {
+			if (((mejirushi)other.gameObject.GetComponent(typeof(mejirushi))).mejirushiNo == goal_kausu) {
 
 				nextSE = 1;
 

@@ -176,8 +176,7 @@ public class mainmenu : MonoBehaviour {
 			
 			if (GUILayout.Button("Back")) {
 				
-				GameObject gameObject = GameObject.Find("GameObject");
-				gameObject.SendMessage("SaveStage");
+				GameObject.Find("GameObject").SendMessage("SaveStage");
 				gamemode = 0;
 			}
 			GUILayout.EndArea ();//ここまでGUIレイアウトグループ
