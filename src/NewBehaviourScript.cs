@@ -6,7 +6,6 @@ public class NewBehaviourScript : MonoBehaviour {
 	void Awake (){
 		var st = new FileStream("test-js.dat", FileMode.OpenOrCreate, FileAccess.ReadWrite);
 		var dataReader = new BinaryReader(st);
-		var dataWriter = new BinaryWriter(st);
 
 		int l;
 

@@ -182,7 +182,6 @@ public static int StageComplate = 0;
 	void Awake () {
 		var st = new FileStream("test-js.dat", FileMode.Open, FileAccess.ReadWrite);
 		var dataReader = new BinaryReader(st);
-		var dataWriter = new BinaryWriter(st);
 		
 		int n;
 		
